@@ -63,17 +63,17 @@ namespace VALLATOR
             順番 = h_順番;
         }
         /// <summary>
-        /// Returns the file name after the last backslash without its extension, e.g.
-        /// "C:\\v\\clip.mp4" gives "clip"; a path without any backslash gives "".
+        /// Returns the file name after the last directory separator without its extension, e.g.
+        /// "C:\\v\\clip.mp4" gives "clip"; a path without any separator gives "".
         /// </summary>
         public string get_既定サムネイル名(string path)
         {
             string ans = "";
-            if (path.LastIndexOf("\\") == -1)
+            if (path.LastIndexOf(System.IO.Path.DirectorySeparatorChar) == -1)
             {
                 return ans;
             }
-            string f_name = path.Substring(path.LastIndexOf("\\") + 1);
+            string f_name = path.Substring(path.LastIndexOf(System.IO.Path.DirectorySeparatorChar) + 1);
             // A name with no dot makes LastIndexOf return -1 and Substring throw, so the catch
             // keeps the whole name instead.
             try

@@ -8,12 +8,12 @@ namespace VALLATOR
 {
     /// <summary>
     /// Writes to the items_data table; each call opens its own connection to the database file
-    /// under the user's ApplicationData\VALLATOR folder.
+    /// under the user's ApplicationData/VALLATOR folder.
     /// </summary>
     class cls_DB_items
     {
-        private string db_folder = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData) + @"\VALLATOR";
-        private string db_file = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData) + @"\VALLATOR\"+"VALLATOR"+".db";
+        private string db_folder = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData) + Path.DirectorySeparatorChar + "VALLATOR";
+        private string db_file = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData) + Path.DirectorySeparatorChar + "VALLATOR" + Path.DirectorySeparatorChar+"VALLATOR"+".db";
         private const string db_BGV = "VALLATOR";
         private string items_table = "items_data";
         /// <summary>

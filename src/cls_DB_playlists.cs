@@ -11,8 +11,8 @@ namespace VALLATOR {
 
         private const string db_BGV = "VALLATOR";
 
-        private string db_folder = Environment.GetFolderPath( Environment.SpecialFolder.ApplicationData ) + @"\" + db_BGV;
-        private string db_file   = Environment.GetFolderPath( Environment.SpecialFolder.ApplicationData ) + @"\" + db_BGV + @"\" + db_BGV + ".db";
+        private string db_folder = Environment.GetFolderPath( Environment.SpecialFolder.ApplicationData ) + Path.DirectorySeparatorChar + db_BGV;
+        private string db_file   = Environment.GetFolderPath( Environment.SpecialFolder.ApplicationData ) + Path.DirectorySeparatorChar + db_BGV + Path.DirectorySeparatorChar + db_BGV + ".db";
 
         private string playlists_table = "playlists_data";
 

@@ -48,10 +48,10 @@ namespace VALLATOR {
 
         public string get_リスト名( string path ) {
             string str_return_text = "";
-            if ( path.LastIndexOf( @"\" ) == -1 ) {
+            if ( path.LastIndexOf( Path.DirectorySeparatorChar ) == -1 ) {
                 return str_return_text;
             }
-            string s = path.Substring( path.LastIndexOf( @"\" ) + 1 );
+            string s = path.Substring( path.LastIndexOf( Path.DirectorySeparatorChar ) + 1 );
             try {
                 s = s.Substring( 0, s.LastIndexOf( "." ) );
             } catch { }
@@ -63,11 +63,11 @@ namespace VALLATOR {
         public string get_ショートファイル名( string path ) {
             string str_return_text = "";
 
-            if ( path.LastIndexOf( @"\" ) == -1 ) {
+            if ( path.LastIndexOf( Path.DirectorySeparatorChar ) == -1 ) {
                 return str_return_text;
             }
 
-            str_return_text = path.Substring( path.LastIndexOf( @"\" ) + 1 );
+            str_return_text = path.Substring( path.LastIndexOf( Path.DirectorySeparatorChar ) + 1 );
 
             return str_return_text;
         }

@@ -17,9 +17,9 @@ namespace VALLATOR {
         public double 再生開始位置 { get; set; }
         public double 再生開始位置割合 { get; set; }
 
-        string str_work_area = Environment.GetFolderPath( Environment.SpecialFolder.ApplicationData ) + @"\" + db_BGV + @"\Thumbnails";
+        string str_work_area = Environment.GetFolderPath( Environment.SpecialFolder.ApplicationData ) + System.IO.Path.DirectorySeparatorChar + db_BGV + System.IO.Path.DirectorySeparatorChar + "Thumbnails";
         string str_ffmpeg = "ffmpeg.exe";
-        string str_ffprobe = Environment.CurrentDirectory + @"\ffprobe.exe";
+        string str_ffprobe = Environment.CurrentDirectory + System.IO.Path.DirectorySeparatorChar + "ffprobe.exe";
 
         public Image get_Thumnail( int サムネイルのサイズ, string A_Path ) {
 
@@ -71,13 +71,13 @@ namespace VALLATOR {
 
             string s = str.Substring( 0, 1 );  //コロンの場所
             string path = str.Substring( 3 );   // :\ 以降の文字列
-            string filename = str.Substring( str.LastIndexOf( @"\" ) + 1 );
+            string filename = str.Substring( str.LastIndexOf( System.IO.Path.DirectorySeparatorChar ) + 1 );
             filename = filename.Substring( 0, filename.LastIndexOf( "." ) );
-            path = path.Substring( 0, path.LastIndexOf( @"\" ) );
+            path = path.Substring( 0, path.LastIndexOf( System.IO.Path.DirectorySeparatorChar ) );
 
-            Directory.CreateDirectory( str_work_area + @"\" + s + @"\" + path );
+            Directory.CreateDirectory( str_work_area + System.IO.Path.DirectorySeparatorChar + s + System.IO.Path.DirectorySeparatorChar + path );
 
-            return str_work_area + @"\" + s + @"\" + path + @"\" + filename + ".bmp";
+            return str_work_area + System.IO.Path.DirectorySeparatorChar + s + System.IO.Path.DirectorySeparatorChar + path + System.IO.Path.DirectorySeparatorChar + filename + ".bmp";
         }
 
         double get_Duration( string tmp_A_Path ) {
@@ -189,7 +189,7 @@ namespace VALLATOR {
 
             string tmp_path = tmp_A_Path;
             string tmp_save_image = get_thumbnail_name( tmp_A_Path );
-            tmp_save_image = str_work_area + @"\" + number + ".jpg";
+            tmp_save_image = str_work_area + System.IO.Path.DirectorySeparatorChar + number + ".jpg";
             FileInfo fi = new FileInfo( tmp_save_image );
             fi.Delete();
 

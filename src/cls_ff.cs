@@ -10,10 +10,10 @@ namespace VALLATOR {
 
         const string db_BGV = "VALLATOR";
 
-        static string str_ffmpeg = System.Environment.CurrentDirectory + @"\ffmpeg.exe";
-        static string str_ffprobe = System.Environment.CurrentDirectory + @"\ffprobe.exe";
+        static string str_ffmpeg = System.Environment.CurrentDirectory + Path.DirectorySeparatorChar + "ffmpeg.exe";
+        static string str_ffprobe = System.Environment.CurrentDirectory + Path.DirectorySeparatorChar + "ffprobe.exe";
 
-        string str_work_area = Environment.GetFolderPath( Environment.SpecialFolder.ApplicationData ) + @"\" + db_BGV;
+        string str_work_area = Environment.GetFolderPath( Environment.SpecialFolder.ApplicationData ) + Path.DirectorySeparatorChar + db_BGV;
 
         public bool get_Thumbnail( string a_path ) {
 
@@ -27,7 +27,7 @@ namespace VALLATOR {
                     duration2 = サムネイルの時間;
 
                 string tmp_path = a_path;
-                string str_output = str_work_area + @"\result.bmp";
+                string str_output = str_work_area + Path.DirectorySeparatorChar + "result.bmp";
 
                 int sTime = duration2;
                 string ffmpeg_arg = String.Format( @" -ss {1} -i ""{0}"" -vframes 1 -f image2 ""{2}""", tmp_path, sTime, str_output );

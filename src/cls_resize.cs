@@ -9,11 +9,11 @@ namespace VALLATOR {
         private const int PB_SIZE = 128;
         public Image Dest { get; set; }
 
-        string str_work_area = Environment.GetFolderPath( Environment.SpecialFolder.ApplicationData ) + @"\" + db_BGV;
+        string str_work_area = Environment.GetFolderPath( Environment.SpecialFolder.ApplicationData ) + System.IO.Path.DirectorySeparatorChar + db_BGV;
 
         public cls_resize() {
             try {
-                using ( Image orig = Image.FromFile( str_work_area + @"\result.bmp" ) ) {
+                using ( Image orig = Image.FromFile( str_work_area + System.IO.Path.DirectorySeparatorChar + "result.bmp" ) ) {
                     Dest = get_good_size_thumbnail( orig, PB_SIZE, PB_SIZE );
                 }
             } catch {

@@ -8,7 +8,7 @@ namespace VALLATOR
     {
         private const string db_BGV = "VALLATOR";
         private const int PB_SIZE = 128;
-        private string str_work_area = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\" + db_BGV;
+        private string str_work_area = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + System.IO.Path.DirectorySeparatorChar + db_BGV;
 
         public cls_zoom()
         {
@@ -16,7 +16,7 @@ namespace VALLATOR
             {
                 // The using block disposes the loaded image once the preview is drawn, so the file
                 // is not left locked; Dest is a separate bitmap.
-                using (Image img = Image.FromFile(this.str_work_area + "\\result.bmp"))
+                using (Image img = Image.FromFile(this.str_work_area + System.IO.Path.DirectorySeparatorChar + "result.bmp"))
                 {
                     this.Dest = zoom(img);
                 }

@@ -35,7 +35,7 @@ namespace VALLATOR
         string g_duration = "00:00:00";
         string g_signal = "";
         string 現在のプレイリスト名 = "";
-        string str_work_area = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\VALLATOR";
+        string str_work_area = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + Path.DirectorySeparatorChar + "VALLATOR";
 
         IMediaPlayerFactory m_factory;
         IDiskPlayer m_player;
@@ -278,7 +278,7 @@ namespace VALLATOR
                         else
                         {
                             // The shared work file is removed before each extraction.
-                            System.IO.File.Delete(str_work_area + "\\result.bmp");
+                            System.IO.File.Delete(str_work_area + Path.DirectorySeparatorChar + "result.bmp");
                             bool flg2 = false;
                             await Task.Run(() =>
                             {
@@ -345,7 +345,6 @@ namespace VALLATOR
                         }
                         idx++;
                     }
-                    thumbnail.Dispose();
                 }
             }
             catch (OperationCanceledException)
@@ -560,7 +559,7 @@ namespace VALLATOR
                 X(idx_w, all_cpl, true, 挿入位置);
 
             }
-            System.IO.File.Delete(str_work_area + "\\result.bmp");
+            System.IO.File.Delete(str_work_area + Path.DirectorySeparatorChar + "result.bmp");
 
         }
         
@@ -701,7 +700,7 @@ namespace VALLATOR
                     }
                 }
                 catch { }
-                System.IO.File.Delete(str_work_area + "\\result.bmp");
+                System.IO.File.Delete(str_work_area + Path.DirectorySeparatorChar + "result.bmp");
             }
 
             this.Cursor = Cursors.Default;
@@ -1022,17 +1021,17 @@ namespace VALLATOR
                 // cache is <work area>\_srv\share\v\a.bmp. The underscore keeps a server named "D"
                 // apart from drive D.
                 str = str.Substring(2);
-                drive_name = "_" + str.Substring(0, str.IndexOf(@"\"));
-                order = str.Substring(str.IndexOf(@"\") + 1);
+                drive_name = "_" + str.Substring(0, str.IndexOf(Path.DirectorySeparatorChar));
+                order = str.Substring(str.IndexOf(Path.DirectorySeparatorChar) + 1);
             }
 
-            string file_name = str.Substring(str.LastIndexOf(@"\") + 1);
+            string file_name = str.Substring(str.LastIndexOf(Path.DirectorySeparatorChar) + 1);
             file_name = file_name.Substring(0, file_name.LastIndexOf("."));
-            order = order.Substring(0, order.LastIndexOf(@"\"));
+            order = order.Substring(0, order.LastIndexOf(Path.DirectorySeparatorChar));
             
             //フォルダごとに作ります
-            System.IO.Directory.CreateDirectory(str_work_area + @"\" + drive_name + @"\" + order);
-            return str_work_area + @"\" + drive_name + @"\" + order + @"\" + file_name + ".bmp";
+            System.IO.Directory.CreateDirectory(str_work_area + Path.DirectorySeparatorChar + drive_name + Path.DirectorySeparatorChar + order);
+            return str_work_area + Path.DirectorySeparatorChar + drive_name + Path.DirectorySeparatorChar + order + Path.DirectorySeparatorChar + file_name + ".bmp";
         }
 
 
@@ -1635,12 +1634,13 @@ namespace VALLATOR
                         }
                     }
                 }
+                idx = lsv_items.Items.Count;
                 int 挿入位置2 = 挿入位置;
 
                 X(idx, all_cpl, true, 挿入位置2);
                 try
                 {
-                    System.IO.File.Delete(str_work_area + "\\result.bmp");
+                    System.IO.File.Delete(str_work_area + Path.DirectorySeparatorChar + "result.bmp");
                 }
                 catch { }
             }
@@ -1716,12 +1716,13 @@ namespace VALLATOR
                         }
                     }
                 }
+                idx = lsv_items.Items.Count;
                 int 挿入位置2 = 挿入位置;
 
                 X(idx, all_cpl, true, 挿入位置2);
                 try
                 {
-                    System.IO.File.Delete(str_work_area + "\\result.bmp");
+                    System.IO.File.Delete(str_work_area + Path.DirectorySeparatorChar + "result.bmp");
                 }
                 catch { }
             }
@@ -1755,7 +1756,7 @@ namespace VALLATOR
             }
             try
             {
-                System.IO.File.Delete(str_work_area + "\\result.bmp");
+                System.IO.File.Delete(str_work_area + Path.DirectorySeparatorChar + "result.bmp");
             }
             catch { }
         }
@@ -1817,7 +1818,7 @@ namespace VALLATOR
 
                 X(idx, all_cpl, true, 挿入位置2);
                 try
-                { System.IO.File.Delete(str_work_area + "\\result.bmp"); }
+                { System.IO.File.Delete(str_work_area + Path.DirectorySeparatorChar + "result.bmp"); }
                 catch { }
             }
             else if (e.Data.GetDataPresent(DataFormats.Text))
@@ -1853,11 +1854,12 @@ namespace VALLATOR
                         }
                     }
                 }
+                idx = lsv_items.Items.Count;
                 int 挿入位置2 = 挿入位置;
 
                 X(idx, all_cpl, true, 挿入位置2);
                 try
-                { System.IO.File.Delete(str_work_area + "\\result.bmp"); }
+                { System.IO.File.Delete(str_work_area + Path.DirectorySeparatorChar + "result.bmp"); }
                 catch { }
             }
             else if (e.Data.GetDataPresent(typeof(ListView.SelectedListViewItemCollection)))
@@ -1905,11 +1907,12 @@ namespace VALLATOR
                         }
                     }
                 }
+                idx = lsv_items.Items.Count;
                 int 挿入位置2 = 挿入位置;
 
                 X(idx, all_cpl, true, 挿入位置2);
                 try
-                { System.IO.File.Delete(str_work_area + "\\result.bmp"); }
+                { System.IO.File.Delete(str_work_area + Path.DirectorySeparatorChar + "result.bmp"); }
                 catch { }
             }
             else
@@ -1940,7 +1943,7 @@ namespace VALLATOR
             }
 
             try
-            { System.IO.File.Delete(str_work_area + "\\result.bmp"); }
+            { System.IO.File.Delete(str_work_area + Path.DirectorySeparatorChar + "result.bmp"); }
             catch { }
         }
 
@@ -1980,7 +1983,7 @@ namespace VALLATOR
             if (画像ファイルです(li.絶対パス))
             {
                 string str = "Copy_" + System.DateTime.Now.ToString("yyyy_MM_dd HH_mm_ss");
-                string path = Environment.GetFolderPath(Environment.SpecialFolder.Desktop) + @"\" + str;
+                string path = Environment.GetFolderPath(Environment.SpecialFolder.Desktop) + Path.DirectorySeparatorChar + str;
                 // Pictures are copied unchanged to the desktop as Copy_yyyy_MM_dd HH_mm_ss plus
                 // the source extension.
                 if (拡張子取得(li.絶対パス) == "gif")
@@ -2006,7 +2009,7 @@ namespace VALLATOR
                     g.Dispose();
 
                     string file_name = "Copy_" + System.DateTime.Now.ToString("yyyy_MM_dd HH_mm_ss") + ".png";
-                    string path = Environment.GetFolderPath(Environment.SpecialFolder.Desktop) + @"\" + file_name;
+                    string path = Environment.GetFolderPath(Environment.SpecialFolder.Desktop) + Path.DirectorySeparatorChar + file_name;
                     img.Save(path, ImageFormat.Png);
 
                 }

@@ -13,7 +13,7 @@ using System.Reflection;
 [assembly: System.Reflection.AssemblyCompanyAttribute("VALLATOR")]
 [assembly: System.Reflection.AssemblyConfigurationAttribute("Debug")]
 [assembly: System.Reflection.AssemblyFileVersionAttribute("1.0.0.0")]
-[assembly: System.Reflection.AssemblyInformationalVersionAttribute("1.0.0+6f2fd20fee6a28ff04bc2164f9ef3320babb0328")]
+[assembly: System.Reflection.AssemblyInformationalVersionAttribute("1.0.0+767685eac7d96685bae5eaa448a659b419259ea1")]
 [assembly: System.Reflection.AssemblyProductAttribute("VALLATOR")]
 [assembly: System.Reflection.AssemblyTitleAttribute("VALLATOR")]
 [assembly: System.Reflection.AssemblyVersionAttribute("1.0.0.0")]
