@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -66,8 +68,15 @@ namespace VALLATOR.Tests
             });
         }
 
-        public static T Run<T>(Func<T> f) { return (T)invoker.Invoke(f); }
-        public static void Run(Action a) { invoker.Invoke(a); }
+        /// <summary>Runs on the UI thread and waits; a UI thread that no longer answers fails the test.</summary>
+        public static T Run<T>(Func<T> f)
+        {
+            IAsyncResult done = invoker.BeginInvoke(f);
+            if (!done.AsyncWaitHandle.WaitOne(60000)) throw new TimeoutException("the UI thread does not answer");
+            return (T)invoker.EndInvoke(done);
+        }
+
+        public static void Run(Action a) { Run(() => { a(); return 0; }); }
         /// <summary>Starts a click whose handler shows a modal dialog, without waiting for it.</summary>
         public static void Post(Action a) { invoker.BeginInvoke(a); }
 
@@ -81,16 +90,40 @@ namespace VALLATOR.Tests
             }
         }
 
-        /// <summary>Waits for a form of the type to show, lets the action fill it, on the UI thread.</summary>
-        public static void Answer<T>(Action<T> action) where T : Form
+        /// <summary>Waits for a dialog (a shown form other than the main window) and answers it on the UI thread.</summary>
+        public static void Answer(Action<Form> action)
         {
-            T dialog = null;
+            Form dialog = null;
             WaitFor(() =>
             {
-                foreach (Form f in Application.OpenForms) if (f is T && f.Visible) dialog = (T)f;
+                foreach (Form f in Application.OpenForms) if (!(f is frm_main) && f.Visible) dialog = f;
                 return dialog != null;
             });
             Run(() => action(dialog));
+        }
+
+        public static IEnumerable<Control> All(Control c)
+        {
+            foreach (Control x in c.Controls)
+            {
+                yield return x;
+                foreach (Control y in All(x)) yield return y;
+            }
+        }
+
+        /// <summary>Types the text into the dialog's text box (an OpenFileDialog's file name box) and presses the button.</summary>
+        public static void Answer(string text, string button)
+        {
+            Answer(d =>
+            {
+                if (text != null)
+                {
+                    Control box = All(d).OfType<TextBox>().Cast<Control>().Concat(All(d).OfType<ComboBox>()
+                        .Where(c => c.DropDownStyle != ComboBoxStyle.DropDownList && c.GetType() == typeof(ComboBox))).First();
+                    box.Text = text;
+                }
+                All(d).OfType<Button>().First(b => b.Text == button).PerformClick();
+            });
         }
 
         const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
@@ -111,10 +144,10 @@ namespace VALLATOR.Tests
             return Run(() => typeof(frm_main).GetMethod(name, Any).Invoke(f, args));
         }
 
-        /// <summary>Calls an event handler of the form with EventArgs.Empty, as a click does.</summary>
-        public static void Click(this frm_main f, string handler)
+        /// <summary>Calls an event handler of the form with EventArgs.Empty, as a click on the sender does.</summary>
+        public static void Handle(this frm_main f, string handler, string sender = null)
         {
-            f.Call(handler, f, EventArgs.Empty);
+            f.Call(handler, sender == null ? f : f.Get<object>(sender), EventArgs.Empty);
         }
     }
 }
@@ -135,6 +168,46 @@ namespace VALLATOR.Tests
         public void Dispose()
         {
             UI.Run(() => f.Dispose());
+        }
+
+        internal ListView List(string name)
+        {
+            return f.Get<ListView>(name);
+        }
+
+        /// <summary>Playlists saved as a user would have left them, then the program started again.</summary>
+        internal void Seed(params string[] names)
+        {
+            List<cls_Basic> saved = new List<cls_Basic>();
+            for (int i = 0; i < names.Length; i++) saved.Add(new cls_Basic("p" + i, "", names[i], 255, 0, 0, 0, 0, i));
+            new cls_DB_playlists().追加(saved);
+            f = UI.Restart(f);
+        }
+
+        /// <summary>Selects a playlist and presses Play on the status strip, as the user opens it.</summary>
+        internal void Open(int playlist)
+        {
+            UI.Run(() => List("lsv_playlists").Items[playlist].Selected = true);
+            f.Handle("tsb_再生_ButtonClick");
+            WaitIdle();
+        }
+
+        /// <summary>Waits until the thumbnail run has ended.</summary>
+        internal void WaitIdle()
+        {
+            UI.WaitFor(() => f.Get<CancellationTokenSource>("cts") == null);
+        }
+
+        /// <summary>Drops data on a list through its DragDrop handler, as a drop from outside reaches it.</summary>
+        internal void Drop(string handler, string format, object data)
+        {
+            f.Call(handler, f, new DragEventArgs(new DataObject(format, data), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
+            WaitIdle();
+        }
+
+        internal List<string> Texts(string list)
+        {
+            return UI.Run(() => List(list).Items.Cast<ListViewItem>().Select(li => li.Text).ToList());
         }
     }
 }
