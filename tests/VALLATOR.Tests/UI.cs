@@ -205,6 +205,29 @@ namespace VALLATOR.Tests
             WaitIdle();
         }
 
+        /// <summary>The file the player stand-in holds, or null.</summary>
+        internal string Playing()
+        {
+            Implementation.DiskPlayer player = f.Get<Implementation.DiskPlayer>("m_player");
+            return player.IsPlaying ? ((Implementation.MediaFromFile)player.Media).Input : null;
+        }
+
+        /// <summary>Opens the folder's nodes in the folder pane down to it and selects it.</summary>
+        internal void SelectFolder(string path)
+        {
+            UI.Run(() =>
+            {
+                TreeView tree = f.Get<TreeView>("etv_Folders");
+                TreeNode node = tree.Nodes[0];
+                foreach (string part in path.Split('/').Where(p => p != ""))
+                {
+                    node.Expand();
+                    node = node.Nodes.Cast<TreeNode>().First(n => n.Text == part);
+                }
+                tree.SelectedNode = node;
+            });
+        }
+
         internal List<string> Texts(string list)
         {
             return UI.Run(() => List(list).Items.Cast<ListViewItem>().Select(li => li.Text).ToList());
