@@ -26,6 +26,8 @@ namespace VALLATOR.Tests
         {
             if (invoker != null) return;
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Root, "config"));
+            Directory.CreateDirectory(Path.Combine(Root, "config"));
+            File.WriteAllText(Path.Combine(Root, "config", "user-dirs.dirs"), "XDG_DESKTOP_DIR=\"" + Path.Combine(Root, "Desktop") + "\"\n");
             ManualResetEvent ready = new ManualResetEvent(false);
             Thread thread = new Thread(() =>
             {
@@ -182,6 +184,21 @@ namespace VALLATOR.Tests
             for (int i = 0; i < names.Length; i++) saved.Add(new cls_Basic("p" + i, "", names[i], 255, 0, 0, 0, 0, i));
             new cls_DB_playlists().追加(saved);
             f = UI.Restart(f);
+        }
+
+        /// <summary>One saved playlist holding the files, opened.</summary>
+        internal void OpenWith(params string[] paths)
+        {
+            Seed("再生");
+            new cls_DB_items().アイテムの追加(paths.Select((p, i) => new cls_Basic("p0", p, Path.GetFileNameWithoutExtension(p), 255, 0, 0, 0, 0, i)).ToList(), "p0");
+            Open(0);
+        }
+
+        /// <summary>Selects an item and double-clicks it.</summary>
+        internal void DoubleClickItem(int index)
+        {
+            UI.Run(() => List("lsv_items").Items[index].Selected = true);
+            f.Handle("lsv_items_DoubleClick", "lsv_items");
         }
 
         /// <summary>Selects a playlist and presses Play on the status strip, as the user opens it.</summary>
