@@ -9,26 +9,21 @@ namespace VALLATOR
     /// </summary>
     public class myListView : ListView
     {
-        //ドラッグ中のアイテム(FileDrop/Text/SelectedListViewItemCollectionのどれでもない形式)
-        class 並べ替え
-        {
-            public ListViewItem item;
-        }
-
+        //自分のアイテムをそのままドラッグする(FileDrop/Text/SelectedListViewItemCollectionのどれでもない形式)
         protected override void OnItemDrag(ItemDragEventArgs e)
         {
             base.OnItemDrag(e);
-            DoDragDrop(new 並べ替え { item = (ListViewItem)e.Item }, DragDropEffects.Move);
+            DoDragDrop(e.Item, DragDropEffects.Move);
         }
 
         ListViewItem 自分のアイテム(DragEventArgs e)
         {
-            並べ替え data = e.Data.GetData(typeof(並べ替え)) as 並べ替え;
-            if (data == null || data.item.ListView != this)
+            ListViewItem item = e.Data.GetData(typeof(ListViewItem)) as ListViewItem;
+            if (item == null || item.ListView != this)
             {
                 return null;
             }
-            return data.item;
+            return item;
         }
 
         protected override void OnDragOver(DragEventArgs e)

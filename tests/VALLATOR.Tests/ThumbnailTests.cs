@@ -27,8 +27,7 @@ namespace VALLATOR.Tests
             string note = Path.Combine(media, "note.txt");
             File.WriteAllText(note, "text");
 
-            UI.Post(() => f.Handle("mnu_ファイルを選ぶ_Click"));
-            UI.Answer(string.Join(" ", new[] { photo, clip, song, note }.Select(p => "\"" + p + "\"")), "Open");
+            UI.Answer(() => f.Handle("mnu_ファイルを選ぶ_Click"), string.Join(" ", new[] { photo, clip, song, note }.Select(p => "\"" + p + "\"")), "Open");
             UI.WaitFor(() => List("lsv_items").Items.Count == 3);
             WaitIdle();
 

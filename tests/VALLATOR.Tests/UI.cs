@@ -73,15 +73,13 @@ namespace VALLATOR.Tests
         /// <summary>Runs on the UI thread and waits; a UI thread that no longer answers fails the test.</summary>
         public static T Run<T>(Func<T> f)
         {
+            if (!invoker.InvokeRequired) return f();
             IAsyncResult done = invoker.BeginInvoke(f);
             if (!done.AsyncWaitHandle.WaitOne(60000)) throw new TimeoutException("the UI thread does not answer");
             return (T)invoker.EndInvoke(done);
         }
 
         public static void Run(Action a) { Run(() => { a(); return 0; }); }
-        /// <summary>Starts a click whose handler shows a modal dialog, without waiting for it.</summary>
-        public static void Post(Action a) { invoker.BeginInvoke(a); }
-
         public static void WaitFor(Func<bool> condition, int ms = 60000)
         {
             Stopwatch sw = Stopwatch.StartNew();
@@ -92,9 +90,13 @@ namespace VALLATOR.Tests
             }
         }
 
-        /// <summary>Waits for a dialog (a shown form other than the main window) and answers it on the UI thread.</summary>
-        public static void Answer(Action<Form> action)
+        /// <summary>
+        /// Clicks (the click's handler shows a modal dialog), waits for the dialog (a shown form other
+        /// than the main window), answers it on the UI thread, and waits for the click's handler to end.
+        /// </summary>
+        public static void Answer(Action click, Action<Form> action)
         {
+            IAsyncResult clicked = invoker.BeginInvoke(click);
             Form dialog = null;
             WaitFor(() =>
             {
@@ -102,6 +104,8 @@ namespace VALLATOR.Tests
                 return dialog != null;
             });
             Run(() => action(dialog));
+            if (!clicked.AsyncWaitHandle.WaitOne(60000)) throw new TimeoutException("the click does not end");
+            invoker.EndInvoke(clicked);
         }
 
         public static IEnumerable<Control> All(Control c)
@@ -114,9 +118,9 @@ namespace VALLATOR.Tests
         }
 
         /// <summary>Types the text into the dialog's text box (an OpenFileDialog's file name box) and presses the button.</summary>
-        public static void Answer(string text, string button)
+        public static void Answer(Action click, string text, string button)
         {
-            Answer(d =>
+            Answer(click, d =>
             {
                 if (text != null)
                 {
