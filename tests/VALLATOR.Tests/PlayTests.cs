@@ -89,10 +89,10 @@ namespace VALLATOR.Tests
         }
 
         [Fact]
-        public void カメラで見ている写真をデスクトップに写す()
+        public void カメラで見ている写真か動画の再生画面をデスクトップに写す()
         {
             string photo = Media.Jpeg(media, "photo.jpg", 1);
-            OpenWith(photo);
+            OpenWith(photo, Media.Video(media, "clip.mp4"));
             DoubleClickItem(0);
             string desktop = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Desktop);
             Directory.CreateDirectory(desktop);
@@ -103,6 +103,13 @@ namespace VALLATOR.Tests
             string copy = Directory.GetFiles(desktop).Single();
             Assert.Matches(@"Copy_\d{4}_\d\d_\d\d \d\d_\d\d_\d\d\.jpg$", copy);
             Assert.Equal(File.ReadAllBytes(photo), File.ReadAllBytes(copy));
+
+            // For a video the play area is captured.
+            f.Handle("tsb_イジェクト_ButtonClick");
+            DoubleClickItem(1);
+            File.Delete(copy);
+            f.Handle("tsb_カメラ_ButtonClick");
+            Assert.Matches(@"Copy_[\d_ ]+\.png$", Directory.GetFiles(desktop).Single());
         }
     }
 }
