@@ -53,7 +53,7 @@ namespace VALLATOR.Tests
         }
 
         [Fact]
-        public void ダブルクリックで開くと順に並びキャッシュのサムネイルを使いハートが反転する()
+        public void ダブルクリックで開くと順に並び動画より新しいキャッシュだけを使いハートが反転する()
         {
             Seed("旅行");
             string photo = Media.Jpeg(media, "photo1.jpg", 1);
@@ -105,6 +105,15 @@ namespace VALLATOR.Tests
             using (Bitmap video = Thumbnail("0"))
             {
                 Assert.Equal(Color.Lime.ToArgb(), video.GetPixel(64, 64).ToArgb(), new ColorNear());
+            }
+
+            // A video written after its cached frame gets a new frame.
+            File.SetLastWriteTime(clip, System.DateTime.Now.AddHours(1));
+            f.Handle("lsv_playlists_DoubleClick", "lsv_playlists");
+            WaitIdle();
+            using (Bitmap video = Thumbnail("0"))
+            {
+                Assert.NotEqual(Color.Lime.ToArgb(), video.GetPixel(64, 64).ToArgb(), new ColorNear());
             }
         }
     }

@@ -80,6 +80,7 @@ namespace VALLATOR.Tests
         }
 
         public static void Run(Action a) { Run(() => { a(); return 0; }); }
+
         public static void WaitFor(Func<bool> condition, int ms = 60000)
         {
             Stopwatch sw = Stopwatch.StartNew();
@@ -137,11 +138,6 @@ namespace VALLATOR.Tests
         public static T Get<T>(this frm_main f, string name)
         {
             return (T)typeof(frm_main).GetField(name, Any).GetValue(f);
-        }
-
-        public static void Set(this frm_main f, string name, object value)
-        {
-            typeof(frm_main).GetField(name, Any).SetValue(f, value);
         }
 
         /// <summary>Calls a handler or method of the form on the UI thread.</summary>
