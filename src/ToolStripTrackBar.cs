@@ -15,7 +15,7 @@ namespace VALLATOR
             TrackBar.ValueChanged += (sender, e) => ValueChanged?.Invoke(this, e);
         }
 
-        public TrackBar TrackBar
+        private TrackBar TrackBar
         {
             get { return (TrackBar)Control; }
         }
