@@ -131,7 +131,7 @@ namespace VALLATOR {
                             "    " + data.表示色.R + "," +
                             "    " + data.表示色.G + "," +
                             "    " + data.表示色.B + "," +
-                            "    " + 0 + "," +
+                            "    " + data.ハート + "," +
                             "    " + data.順番 + " );";
                         comm.Parameters.AddWithValue( "@a_path", data.絶対パス );
                         comm.Parameters.AddWithValue( "@p_name", data.リスト名 );

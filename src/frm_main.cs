@@ -193,9 +193,6 @@ namespace VALLATOR
             m_player.Events.MediaEnded += Events_MediaEnded;
             m_player.Events.PlayerStopped += Events_PlayerStopped;
 
-            // Video is rendered into pcb_picture's window, the same box that shows still pictures.
-            m_player.WindowHandle = pcb_picture.Handle;
-
             // A negative volume reading is shown as 0, since TrackBar throws for values outside
             // its range.
             trb_sound.Value = m_player.Volume>0?m_player.Volume:0;
@@ -2028,6 +2025,8 @@ namespace VALLATOR
 
         private void frm_main_Load(object sender, EventArgs e)
         {
+            // Video is rendered into pcb_picture's window, the same box that shows still pictures.
+            m_player.WindowHandle = pcb_picture.Handle;
         }
 
         //================================================================
@@ -2040,11 +2039,13 @@ namespace VALLATOR
         {
             // Each check change is saved at once: 1 for checked, 0 otherwise.
             cdps.プレイリストのハートの保存(((cls_Basic)e.Item.Tag).リスト名, e.Item.Checked ? 1 : 0);
+            ((cls_Basic)e.Item.Tag).ハート = e.Item.Checked ? 1 : 0;
         }
 
         private void lsv_items_ItemChecked(object sender, ItemCheckedEventArgs e)
         {
             cdis.アイテムのハートの保存(現在のプレイリスト名, ((cls_Basic)e.Item.Tag).絶対パス, e.Item.Checked ? 1 : 0);
+            ((cls_Basic)e.Item.Tag).ハート = e.Item.Checked ? 1 : 0;
 
         }
         private void プレイリストのハートの反転(object sender, EventArgs e)

@@ -62,13 +62,25 @@ namespace VALLATOR.Tests
         }
 
         [Fact]
-        public void チェックボックスのハートはすぐに保存される()
+        public void チェックボックスのハートはすぐに保存され後の削除でも保たれる()
         {
-            OpenWith(Media.Jpeg(media, "photo.jpg", 1));
+            OpenWith(Media.Jpeg(media, "a.jpg", 1), Media.Jpeg(media, "b.jpg", 1));
             UI.Run(() => List("lsv_items").Items[0].Checked = true);
-            Assert.Equal("1", Media.Rows("items_data").Single()["i_Heart"]);
+            Assert.Equal(new[] { "1", "0" }, Media.Rows("items_data").Select(r => r["i_Heart"]));
             UI.Run(() => List("lsv_items").Items[0].Checked = false);
-            Assert.Equal("0", Media.Rows("items_data").Single()["i_Heart"]);
+            Assert.Equal(new[] { "0", "0" }, Media.Rows("items_data").Select(r => r["i_Heart"]));
+
+            // Deleting another entry rewrites every row from the list: the heart stays.
+            UI.Run(() => { List("lsv_items").Items[0].Checked = true; List("lsv_items").Items[1].Selected = true; });
+            UI.Answer(() => f.Handle("tsb_削除_ButtonClick"), null, "OK");
+            WaitIdle();
+            Assert.Equal("1", Media.Rows("items_data").Single()["i_Heart"]);
+
+            f.Handle("tsb_イジェクト_ButtonClick");
+            UI.Answer(() => f.Handle("mnu_プレイリスト追加_Click"), "旅行", "OK");
+            UI.Run(() => { List("lsv_playlists").Items[0].Checked = true; List("lsv_playlists").Items[1].Selected = true; });
+            UI.Answer(() => f.Handle("tsb_削除_ButtonClick"), null, "OK");
+            Assert.Equal("1", Media.Rows("playlists_data").Single()["i_Heart"]);
         }
 
         [Fact]

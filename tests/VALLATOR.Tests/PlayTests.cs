@@ -21,6 +21,19 @@ namespace VALLATOR.Tests
             DoubleClickItem(0);
             Assert.True(UI.Run(() => f.Get<PictureBox>("pcb_picture").Visible));
             Assert.Equal(new Size(32, 64), UI.Run(() => f.Get<PictureBox>("pcb_picture").Image.Size));
+            // On screen too: red above the middle, blue below, as cmd_カメラ copies the box.
+            using (Bitmap shown = UI.Run(() =>
+            {
+                PictureBox p = f.Get<PictureBox>("pcb_picture");
+                p.Refresh();
+                Bitmap b = new Bitmap(p.Width, p.Height);
+                using (Graphics g = Graphics.FromImage(b)) g.CopyFromScreen(p.PointToScreen(Point.Empty), Point.Empty, b.Size);
+                return b;
+            }))
+            {
+                Color top = shown.GetPixel(shown.Width / 2, shown.Height / 4), bottom = shown.GetPixel(shown.Width / 2, shown.Height * 3 / 4);
+                Assert.True(top.R > 200 && top.B < 100 && bottom.B > 200 && bottom.R < 100, top + " " + bottom);
+            }
             Assert.Equal(new[] { "1", "0" }, Media.Rows("items_data").Select(r => r["i_Heart"]));
 
             f.Handle("tsb_イジェクト_ButtonClick");
