@@ -104,7 +104,7 @@ namespace VALLATOR {
 
         /// <summary>指定したフォルダ類に存在するすべてのファイルを取得する</summary>
         public string[] get_All_Files( string a_path ) {
-            string[] files = null;
+            string[] files = new string[0];
             try {
                 string search_pattern = "*.*";
                 files = Directory.GetFiles( a_path, search_pattern, SearchOption.AllDirectories );

@@ -31,8 +31,9 @@ namespace VALLATOR {
             string tmp_save_image = get_thumbnail_name( A_Path );
 
             if ( File.Exists( tmp_save_image ) ) {
-                Image def_Image = Image.FromFile( tmp_save_image );
-                return get_good_size_thumbnail( def_Image, サムネイルのサイズ, サムネイルのサイズ );
+                using ( Image def_Image = Image.FromFile( tmp_save_image ) ) {
+                    return get_good_size_thumbnail( def_Image, サムネイルのサイズ, サムネイルのサイズ );
+                }
             }
 
             string str_output = tmp_save_image;
@@ -51,7 +52,9 @@ namespace VALLATOR {
 
             p.Dispose();
             p = null;
-            return get_good_size_thumbnail( new_Image, サムネイルのサイズ, サムネイルのサイズ );
+            using ( new_Image ) {
+                return get_good_size_thumbnail( new_Image, サムネイルのサイズ, サムネイルのサイズ );
+            }
         }
 
         public cls_Thumbnail() {
@@ -73,7 +76,7 @@ namespace VALLATOR {
             string path = str.Substring( 3 );   // :\ 以降の文字列
             string filename = str.Substring( str.LastIndexOf( System.IO.Path.DirectorySeparatorChar ) + 1 );
             filename = filename.Substring( 0, filename.LastIndexOf( "." ) );
-            path = path.Substring( 0, path.LastIndexOf( System.IO.Path.DirectorySeparatorChar ) );
+            path = path.Substring( 0, Math.Max( 0, path.LastIndexOf( System.IO.Path.DirectorySeparatorChar ) ) );
 
             Directory.CreateDirectory( str_work_area + System.IO.Path.DirectorySeparatorChar + s + System.IO.Path.DirectorySeparatorChar + path );
 
@@ -101,8 +104,10 @@ namespace VALLATOR {
             proc.StartInfo.WorkingDirectory = Directory.GetCurrentDirectory();
 
             proc.Start();
+            proc.BeginErrorReadLine();  // エラー出力も読み捨てないとパイプが詰まって止まる
             string o = proc.StandardOutput.ReadToEnd().Replace( "\r\n", "\n" );
             proc.WaitForExit();
+            proc.Dispose();
 
             if ( o == "" ) {
                 tmp_Duration = 20;
@@ -209,7 +214,9 @@ namespace VALLATOR {
 
             p.Dispose();
             p = null;
-            return get_good_size_thumbnail( new_Image, サムネイルのサイズ, サムネイルのサイズ );
+            using ( new_Image ) {
+                return get_good_size_thumbnail( new_Image, サムネイルのサイズ, サムネイルのサイズ );
+            }
 
         }
 

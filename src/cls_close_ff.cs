@@ -4,8 +4,8 @@ using System.Diagnostics;
 namespace VALLATOR
 {
     /// <summary>
-    /// Construction alone does the work: every running ffmpeg process is asked to close, and the
-    /// caller blocks until each one has exited.
+    /// Construction alone does the work: every running ffmpeg process is asked to close (one with
+    /// no window is ended), and the caller blocks until each one has exited.
     /// </summary>
     class cls_close_ff
     {
@@ -20,10 +20,13 @@ namespace VALLATOR
                 processes = System.Diagnostics.Process.GetProcessesByName(procName);
                 foreach (Process process in processes)
                 {
-                    process.CloseMainWindow();
-                    // WaitForExit has no timeout, so a process that ignores CloseMainWindow keeps
-                    // the constructor waiting.
+                    // A windowless ffmpeg has no main window to close, so it is ended instead.
+                    if (!process.CloseMainWindow())
+                    {
+                        process.Kill();
+                    }
                     process.WaitForExit();
+                    process.Dispose();
                 }
             }
             catch (NullReferenceException)

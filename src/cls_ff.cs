@@ -72,6 +72,7 @@ namespace VALLATOR {
                 proc.StartInfo.WorkingDirectory = Directory.GetCurrentDirectory();
 
                 proc.Start();
+                proc.BeginErrorReadLine();  // エラー出力も読み捨てないとパイプが詰まって止まる
                 string o = proc.StandardOutput.ReadToEnd().Replace( "\r\n", "\n" );
                 proc.WaitForExit();
 

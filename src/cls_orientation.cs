@@ -23,7 +23,7 @@ namespace VALLATOR {
         #endregion
         #region 回転情報を取得
         private Bitmap get_good_orientation( Bitmap src ) {
-            Bitmap dest = new Bitmap( PB_SIZE, PB_SIZE );
+            Bitmap dest;
             using ( Bitmap src2 = (Bitmap)src.Clone() ) {
                 RotateFlipType flip = RotateFlipType.RotateNoneFlipNone;
 
@@ -42,7 +42,7 @@ namespace VALLATOR {
                         }
                 }
 
-                using ( Bitmap a_dest = get_good_size_thumbnail( (Bitmap)src2.Clone(), PB_SIZE, PB_SIZE ) ) {
+                using ( Bitmap a_dest = get_good_size_thumbnail( src2, PB_SIZE, PB_SIZE ) ) {
                     a_dest.RotateFlip( flip );
                     dest = (Bitmap)a_dest.Clone();
                 }

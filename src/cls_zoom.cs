@@ -45,10 +45,12 @@ namespace VALLATOR
 
             // The cast truncates, so 128x85.33 becomes 128x85.
             Bitmap dest = new Bitmap((int)w, (int)h);
-            Graphics g = Graphics.FromImage(dest);
-            g.InterpolationMode = InterpolationMode.Bicubic; // interpolation
-                                                           // modes
-            g.DrawImage(src, 0, 0, w, h);
+            using (Graphics g = Graphics.FromImage(dest))
+            {
+                g.InterpolationMode = InterpolationMode.Bicubic; // interpolation
+                                                               // modes
+                g.DrawImage(src, 0, 0, w, h);
+            }
             return dest;
         }
     }

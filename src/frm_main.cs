@@ -217,13 +217,15 @@ namespace VALLATOR
         {
             // X is async void, so callers get control back at its first await and can neither
             // await it nor catch its errors. Lines after a call to X, such as deleting result.bmp,
-            // run while thumbnails are still being made. Each run replaces cts, so a cancel
-            // reaches only the most recent run. idx is the first image key: added items get idx,
-            // idx+1 and so on as text, and each item's ImageKey must equal its key.
-            cts = new CancellationTokenSource();
-            try
+            // run while thumbnails are still being made. Each run keeps its own token source and
+            // puts it in cts, so a cancel through cts reaches the most recent run, and a cancelled
+            // run stops before it adds to the list. idx is the first image key: added items get
+            // idx, idx+1 and so on as text, and each item's ImageKey must equal its key.
+            CancellationTokenSource この回のcts = new CancellationTokenSource();
+            cts = この回のcts;
+            foreach (cls_Playlist item in all_cpl)
             {
-                foreach (cls_Playlist item in all_cpl)
+                try
                 {
                     string a_path = item.絶対パス;
                     // Paths for which 拡張子取得 returns "" are skipped without using a key.
@@ -251,7 +253,8 @@ namespace VALLATOR
                             await Task.Run(() =>
                             {
                                 thumbnail = (Bitmap)new cls_orientation((Bitmap)img).Dest;
-                            }, cts.Token);
+                            }, この回のcts.Token);
+                            この回のcts.Token.ThrowIfCancellationRequested();
                             iml_items.Images.Add(idx.ToString(), thumbnail);
                         }
                     }
@@ -269,7 +272,8 @@ namespace VALLATOR
                             await Task.Run(() =>
                             {
                                 thumbnail = (Bitmap)new cls_resize(Image.FromFile(get_thumbnail_name(a_path))).Dest;
-                            }, cts.Token);
+                            }, この回のcts.Token);
+                            この回のcts.Token.ThrowIfCancellationRequested();
                             iml_items.Images.Add(idx.ToString(), thumbnail);
                         }
                         else
@@ -280,7 +284,7 @@ namespace VALLATOR
                             await Task.Run(() =>
                             {
                                 flg2 = new cls_ff().get_Thumbnail(a_path);
-                            }, cts.Token);
+                            }, この回のcts.Token);
                             if (flg2)
                             {
                                 await Task.Run(() =>
@@ -290,8 +294,9 @@ namespace VALLATOR
                                 await Task.Run(() =>
                                 {
                                     ((Bitmap)new cls_zoom().Dest).Save(get_thumbnail_name(a_path), ImageFormat.Bmp);
-                                }, cts.Token);
+                                }, この回のcts.Token);
                             }
+                            この回のcts.Token.ThrowIfCancellationRequested();
                             iml_items.Images.Add(idx.ToString(), thumbnail);
                         }
                     }
@@ -343,22 +348,26 @@ namespace VALLATOR
                         idx++;
                     }
                 }
+                catch (OperationCanceledException)
+                {
+                    break;
+                }
+                catch (Exception)
+                {
+                    // A file that fails, such as a broken picture, is left out; the rest go on.
+                }
             }
-            catch (OperationCanceledException)
+            // Reached after completion or cancellation. A newer run's cts is left to that run.
+            if (cts == この回のcts)
             {
+                cts = null;
             }
-            catch (Exception)
-            {
-            }
-            // Reached after completion, cancellation or any error alike. Any exception ends the
-            // loop silently, and later files are neither shown nor saved.
-            cts = null;
         }
 
         private void 画像表示(string a_path)
         {
             Bitmap srcImage = (Bitmap)Image.FromFile(a_path);
-            Bitmap dstImage = (Bitmap)srcImage.Clone();
+            Bitmap dstImage;
 
             // EXIF tag 274 (orientation): values 3, 6 and 8 become 180, 90 and 270 degree turns.
             // Any other value, including the mirrored ones, leaves the picture as stored. Only the
@@ -390,6 +399,7 @@ namespace VALLATOR
                 wrkImage.RotateFlip(rft);
                 dstImage = (Bitmap)wrkImage.Clone();
             }
+            srcImage.Dispose();
             pcb_picture.Image = dstImage;
         }
 
@@ -436,7 +446,6 @@ namespace VALLATOR
             mnu_リスト型.Checked = false;
             mnu_ビュー型.Checked = true;
             lsv_items.View = View.LargeIcon;
-            表示プレイリスト();
         }
 
         private void toolStripTrackBar1_ValueChanged(object sender, EventArgs e)
@@ -727,7 +736,7 @@ namespace VALLATOR
 
 
             // Cancels a running thumbnail run before the item list is rebuilt. The cancel takes
-            // effect when that run next starts a background step.
+            // effect when that run's current background step ends.
             if (cts != null)
             {
                 cts.Cancel();
@@ -1001,7 +1010,7 @@ namespace VALLATOR
             // Maps a media path to a cache BMP under the work area that mirrors drive and folders.
             // Example: "D:\Movies\Trip\clip.mp4" gives drive "D", folder "Movies\Trip" and file
             // "clip", so the cache is <work area>\D\Movies\Trip\clip.bmp. The file name needs a
-            // dot and a folder between root and file, so "C:\a.mp4" throws in Substring.
+            // dot; a file in the root, "C:\a.mp4", has no folder and is cached as <work area>\C\a.bmp.
             string drive_name = str.Substring(0, 1);
             string order = str.Substring(3);
 
@@ -1024,7 +1033,7 @@ namespace VALLATOR
 
             string file_name = str.Substring(str.LastIndexOf(Path.DirectorySeparatorChar) + 1);
             file_name = file_name.Substring(0, file_name.LastIndexOf("."));
-            order = order.Substring(0, order.LastIndexOf(Path.DirectorySeparatorChar));
+            order = order.Substring(0, Math.Max(0, order.LastIndexOf(Path.DirectorySeparatorChar)));
             
             //フォルダごとに作ります
             System.IO.Directory.CreateDirectory(str_work_area + Path.DirectorySeparatorChar + drive_name + Path.DirectorySeparatorChar + order);
@@ -1122,6 +1131,8 @@ namespace VALLATOR
 
             pcb_picture.Image = null;  //サムネイルファイルを開いているのでこれがないとファイル消せない
 
+            // A file played from the folder pane is in no playlist, so nothing is removed.
+            if (エクスプローラもどきから再生 == true) { return; }
             // now_number must still point at the playing item in lsv_items. It is not
             // range-checked here.
             lsv_items.Items.RemoveAt(now_number);
@@ -2008,6 +2019,7 @@ namespace VALLATOR
                     string file_name = "Copy_" + System.DateTime.Now.ToString("yyyy_MM_dd HH_mm_ss") + ".png";
                     string path = Environment.GetFolderPath(Environment.SpecialFolder.Desktop) + Path.DirectorySeparatorChar + file_name;
                     img.Save(path, ImageFormat.Png);
+                    img.Dispose();
 
                 }
                 catch { }

@@ -63,5 +63,48 @@ namespace VALLATOR.Tests
             Assert.Equal(new[] { "夏休み", "追加されたプレイリスト" }, Texts("lsv_playlists"));
             Assert.Equal(new[] { "loose" }, Texts("lsv_items"));
         }
+
+        [Fact]
+        public void 壊れた写真の後もドライブ直下の動画も並び保存される()
+        {
+            OpenWith();
+            string broken = Path.Combine(media, "broken.jpg");
+            File.WriteAllText(broken, "not a picture");
+            string root = Media.Video(Path.GetPathRoot(media), Path.GetFileName(media) + ".mp4");
+            try
+            {
+                string photo = Media.Jpeg(media, "photo.jpg", 1);
+                Drop("lsv_items_DragDrop", DataFormats.FileDrop, new[] { broken, root, photo });
+
+                Assert.Equal(new[] { Path.GetFileName(media), "photo" }, Texts("lsv_items"));
+                Assert.Equal(new[] { root, photo }, Media.Rows("items_data").Select(r => r["t_A_Path"]));
+                UI.Run(() => List("lsv_items").Items[0].Selected = true);
+                f.Handle("mnu_動画分割表示_Click");
+                Assert.Equal(8, UI.Run(() => f.Get<ImageList>("iml_Devided").Images.Count));
+            }
+            finally
+            {
+                File.Delete(root);
+            }
+        }
+
+        [Fact]
+        public void 止めたサムネイル作成の残りは次に落としたプレイリストに混ざらない()
+        {
+            string[] clips = { Media.Video(media, "c0.mp4"), Media.Video(media, "c1.mp4"), Media.Video(media, "c2.mp4") };
+            string[] loose = { Media.Jpeg(media, "loose.jpg", 1), Media.Video(media, "d.mp4") };
+            UI.Run(() =>
+            {
+                f.Call("lsv_playlists_DragDrop", f, new DragEventArgs(new DataObject(DataFormats.FileDrop, clips), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
+                f.Handle("tsb_イジェクト_ButtonClick");
+                f.Call("lsv_playlists_DragDrop", f, new DragEventArgs(new DataObject(DataFormats.FileDrop, loose), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
+            });
+            WaitIdle();
+            System.Threading.Thread.Sleep(1000);
+
+            Assert.Equal(new[] { "loose", "d" }, Texts("lsv_items"));
+            string second = Media.Rows("playlists_data")[1]["t_P_Name"];
+            Assert.Equal(loose, Media.Rows("items_data").Where(r => r["t_P_Name"] == second).Select(r => r["t_A_Path"]));
+        }
     }
 }

@@ -102,6 +102,14 @@ namespace VALLATOR.Tests
             Assert.Equal(new[] { "a" }, Texts("lsv_items"));
             Assert.Equal(new[] { "a" }, Media.Rows("items_data").Select(r => r["t_T_Name"]));
 
+            // A file played from the folder pane is in no playlist: the playlist keeps its items.
+            SelectFolder(media);
+            UI.Run(() => List("lsv_Folders").Items[0].Selected = true);
+            f.Handle("lsv_Folders_DoubleClick", "lsv_Folders");
+            UI.Answer(() => f.Handle("tsb_削除_ButtonClick"), null, "OK");
+            Assert.Equal(new[] { "a" }, Texts("lsv_items"));
+            Assert.Equal(new[] { "a" }, Media.Rows("items_data").Select(r => r["t_T_Name"]));
+
             // A playlist goes with its items.
             f.Handle("tsb_イジェクト_ButtonClick");
             UI.Run(() => List("lsv_playlists").Items[0].Selected = true);

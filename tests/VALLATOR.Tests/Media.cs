@@ -65,6 +65,14 @@ namespace VALLATOR.Tests
             return Ffmpeg(folder, name, "-f lavfi -i testsrc=duration=12:size=160x120:rate=10");
         }
 
+        /// <summary>The same video with a title of 2000 lines, which ffprobe prints on its error output (some 150 KB).</summary>
+        public static string LongTitledVideo(string folder, string name)
+        {
+            string meta = Path.Combine(folder, name + ".ffmetadata");
+            File.WriteAllText(meta, ";FFMETADATA1\ntitle=" + new StringBuilder().Insert(0, new string('a', 50) + "\\\n", 2000) + "a\n");
+            return Ffmpeg(folder, name, "-f lavfi -i testsrc=duration=12:size=160x120:rate=10 -f ffmetadata -i \"" + meta + "\" -map_metadata 1");
+        }
+
         public static string Music(string folder, string name)
         {
             return Ffmpeg(folder, name, "-f lavfi -i sine=frequency=440:duration=3");

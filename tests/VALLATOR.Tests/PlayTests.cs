@@ -83,7 +83,8 @@ namespace VALLATOR.Tests
         [Fact]
         public void 動画分割で八コマが並びダブルクリックでその位置から再生する()
         {
-            string clip = Media.Video(media, "clip.mp4");
+            // ffprobe's long error output must not stop the thumbnail or the frames.
+            string clip = Media.LongTitledVideo(media, "clip.mp4");
             OpenWith(clip);
             UI.Run(() => List("lsv_items").Items[0].Selected = true);
             f.Handle("mnu_動画分割表示_Click");

@@ -26,6 +26,7 @@ namespace VALLATOR.Tests
             Assert.Equal(View.List, UI.Run(() => List("lsv_items").View));
             f.Handle("mnu_ビュー型_Click");
             Assert.Equal(View.LargeIcon, UI.Run(() => List("lsv_items").View));
+            Assert.True(UI.Run(() => List("lsv_items").Visible));
         }
 
         [Fact]
