@@ -247,9 +247,9 @@ namespace VALLATOR
                         flg = true;
                         using (Image img = Image.FromFile(a_path))
                         {
-                            // The token only stops a background step that has not started yet. A
-                            // cancelled run ends in OperationCanceledException, which stops the
-                            // whole loop.
+                            // The token stops a background step that has not started yet, and the
+                            // check after it a run cancelled meanwhile. A cancelled run ends in
+                            // OperationCanceledException, which stops the whole loop.
                             await Task.Run(() =>
                             {
                                 thumbnail = (Bitmap)new cls_orientation((Bitmap)img).Dest;

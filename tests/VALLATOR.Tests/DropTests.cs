@@ -91,16 +91,15 @@ namespace VALLATOR.Tests
         [Fact]
         public void 止めたサムネイル作成の残りは次に落としたプレイリストに混ざらない()
         {
-            string[] clips = { Media.Video(media, "c0.mp4"), Media.Video(media, "c1.mp4"), Media.Video(media, "c2.mp4") };
+            string[] first = { Media.Jpeg(media, "p0.jpg", 1), Media.Video(media, "c1.mp4"), Media.Video(media, "c2.mp4") };
             string[] loose = { Media.Jpeg(media, "loose.jpg", 1), Media.Video(media, "d.mp4") };
             UI.Run(() =>
             {
-                f.Call("lsv_playlists_DragDrop", f, new DragEventArgs(new DataObject(DataFormats.FileDrop, clips), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
+                f.Call("lsv_playlists_DragDrop", f, new DragEventArgs(new DataObject(DataFormats.FileDrop, first), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
                 f.Handle("tsb_イジェクト_ButtonClick");
                 f.Call("lsv_playlists_DragDrop", f, new DragEventArgs(new DataObject(DataFormats.FileDrop, loose), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
             });
             WaitIdle();
-            System.Threading.Thread.Sleep(1000);
 
             Assert.Equal(new[] { "loose", "d" }, Texts("lsv_items"));
             string second = Media.Rows("playlists_data")[1]["t_P_Name"];
