@@ -213,11 +213,11 @@ namespace VALLATOR
         }
 
         //サムネイルを作りながらリストビューに追加する
-        private async void X(int idx, List<cls_Playlist> all_cpl, bool flg_save, int 挿入位置)
+        private async void サムネイルを作りながら追加(int idx, List<cls_Playlist> all_cpl, bool flg_save, int 挿入位置)
         {
-            // X is async void, so callers get control back at its first await and can neither
-            // await it nor catch its errors. Lines after a call to X, such as deleting result.bmp,
-            // run while thumbnails are still being made. Each run keeps its own token source and
+            // This method is async void, so callers get control back at its first await and can
+            // neither await it nor catch its errors. Lines after a call to it, such as deleting
+            // result.bmp, run while thumbnails are still being made. Each run keeps its own token source and
             // puts it in cts, so a cancel through cts reaches the most recent run, and a cancelled
             // run stops before it adds to the list. idx is the first image key: added items get
             // idx, idx+1 and so on as text, and each item's ImageKey must equal its key.
@@ -293,7 +293,7 @@ namespace VALLATOR
                                 });
                                 await Task.Run(() =>
                                 {
-                                    ((Bitmap)new cls_zoom().Dest).Save(get_thumbnail_name(a_path), ImageFormat.Bmp);
+                                    new cls_zoom().Dest.Save(get_thumbnail_name(a_path), ImageFormat.Bmp);
                                 }, この回のcts.Token);
                             }
                             この回のcts.Token.ThrowIfCancellationRequested();
@@ -562,7 +562,7 @@ namespace VALLATOR
                 }
                 idx_w = lsv_items.Items.Count;
                 int 挿入位置 = -1;
-                X(idx_w, all_cpl, true, 挿入位置);
+                サムネイルを作りながら追加(idx_w, all_cpl, true, 挿入位置);
 
             }
             System.IO.File.Delete(str_work_area + Path.DirectorySeparatorChar + "result.bmp");
@@ -697,7 +697,7 @@ namespace VALLATOR
 
                     try
                     {
-                        X(idx, all_cpl, false, 挿入位置);
+                        サムネイルを作りながら追加(idx, all_cpl, false, 挿入位置);
 
                     }
                     catch
@@ -1464,7 +1464,7 @@ namespace VALLATOR
             {
                 string pattern = "*.*";
                 // Lists every file in the folder and all subfolders. An unreadable folder gives an
-                // empty list, and non-media files are filtered later by X.
+                // empty list, and non-media files are filtered later by サムネイルを作りながら追加.
                 all_files = System.IO.Directory.GetFiles(folder_path, pattern, SearchOption.AllDirectories);
 
             }
@@ -1554,7 +1554,7 @@ namespace VALLATOR
                     if (フォルダです(drop_file) == false)
                     {
                         // Files dropped directly get a creation time now. Files found inside
-                        // folders get "" and receive one in X.
+                        // folders get "" and receive one in サムネイルを作りながら追加.
                         cls_Playlist cpl = new cls_Playlist(drop_file, 現在のプレイリスト名, csr.get_リスト名(drop_file), System.Drawing.Color.Black, 0, idx, GetCreationTime(drop_file));
                         all_cpl.Add(cpl);
                         idx++;
@@ -1573,9 +1573,8 @@ namespace VALLATOR
                 }
                 // The item list was just cleared, so keys start at 0.
                 idx = lsv_items.Items.Count;
-                int 挿入位置2 = 挿入位置;
 
-                X(idx, all_cpl, true, 挿入位置2);
+                サムネイルを作りながら追加(idx, all_cpl, true, 挿入位置);
             }
             else if (e.Data.GetDataPresent(DataFormats.Text))
             {
@@ -1643,9 +1642,8 @@ namespace VALLATOR
                     }
                 }
                 idx = lsv_items.Items.Count;
-                int 挿入位置2 = 挿入位置;
 
-                X(idx, all_cpl, true, 挿入位置2);
+                サムネイルを作りながら追加(idx, all_cpl, true, 挿入位置);
                 try
                 {
                     System.IO.File.Delete(str_work_area + Path.DirectorySeparatorChar + "result.bmp");
@@ -1725,9 +1723,8 @@ namespace VALLATOR
                     }
                 }
                 idx = lsv_items.Items.Count;
-                int 挿入位置2 = 挿入位置;
 
-                X(idx, all_cpl, true, 挿入位置2);
+                サムネイルを作りながら追加(idx, all_cpl, true, 挿入位置);
                 try
                 {
                     System.IO.File.Delete(str_work_area + Path.DirectorySeparatorChar + "result.bmp");
@@ -1822,9 +1819,8 @@ namespace VALLATOR
                     }
                 }
                 idx = lsv_items.Items.Count;
-                int 挿入位置2 = 挿入位置;
 
-                X(idx, all_cpl, true, 挿入位置2);
+                サムネイルを作りながら追加(idx, all_cpl, true, 挿入位置);
                 try
                 { System.IO.File.Delete(str_work_area + Path.DirectorySeparatorChar + "result.bmp"); }
                 catch { }
@@ -1863,9 +1859,8 @@ namespace VALLATOR
                     }
                 }
                 idx = lsv_items.Items.Count;
-                int 挿入位置2 = 挿入位置;
 
-                X(idx, all_cpl, true, 挿入位置2);
+                サムネイルを作りながら追加(idx, all_cpl, true, 挿入位置);
                 try
                 { System.IO.File.Delete(str_work_area + Path.DirectorySeparatorChar + "result.bmp"); }
                 catch { }
@@ -1916,9 +1911,8 @@ namespace VALLATOR
                     }
                 }
                 idx = lsv_items.Items.Count;
-                int 挿入位置2 = 挿入位置;
 
-                X(idx, all_cpl, true, 挿入位置2);
+                サムネイルを作りながら追加(idx, all_cpl, true, 挿入位置);
                 try
                 { System.IO.File.Delete(str_work_area + Path.DirectorySeparatorChar + "result.bmp"); }
                 catch { }
@@ -2391,7 +2385,7 @@ namespace VALLATOR
             // 分割画面の再生 parses back, so Text must stay numeric.
             for (int i = 0; i < 8; i++)
             {
-                Image img = new cls_Thumbnail().get_movie_image(128, path, i);
+                Image img = new cls_Thumbnail().get_movie_image(THUMB_SIZE, path, i);
 
                 iml_Devided.Images.Add(i.ToString(), img);
             }
