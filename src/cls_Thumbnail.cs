@@ -25,9 +25,8 @@ namespace VALLATOR {
 
             int duration2 = (int)( get_Duration( A_Path ) / 2 );
 
-            Image new_Image = new Bitmap( 1, 1 );
+            Image new_Image;
 
-            string tmp_path = A_Path;
             string tmp_save_image = get_thumbnail_name( A_Path );
 
             if ( File.Exists( tmp_save_image ) ) {
@@ -36,16 +35,13 @@ namespace VALLATOR {
                 }
             }
 
-            string str_output = tmp_save_image;
-
-            int sTime = duration2;
-            string ffmpeg_arg = String.Format( @"-ss {1} -i ""{0}"" -vframes 1 -f image2 ""{2}""", tmp_path, sTime, str_output );
+            string ffmpeg_arg = String.Format( @"-ss {1} -i ""{0}"" -vframes 1 -f image2 ""{2}""", A_Path, duration2, tmp_save_image );
 
             Process p = Process.Start( new ProcessStartInfo( str_ffmpeg, ffmpeg_arg ) { CreateNoWindow = true, UseShellExecute = false } );
             p.WaitForExit();
 
             try {
-                new_Image = Image.FromFile( str_output );
+                new_Image = Image.FromFile( tmp_save_image );
             } catch {
                 new_Image = new Bitmap( サムネイルのサイズ, サムネイルのサイズ );
             }
@@ -72,27 +68,26 @@ namespace VALLATOR {
 
         string get_thumbnail_name( string str ) {
 
-            string s = str.Substring( 0, 1 );  //コロンの場所
+            string drive_name = str.Substring( 0, 1 );  //ドライブ名
             string path = str.Substring( 3 );   // :\ 以降の文字列
             string filename = str.Substring( str.LastIndexOf( System.IO.Path.DirectorySeparatorChar ) + 1 );
             filename = filename.Substring( 0, filename.LastIndexOf( "." ) );
             path = path.Substring( 0, Math.Max( 0, path.LastIndexOf( System.IO.Path.DirectorySeparatorChar ) ) );
 
-            Directory.CreateDirectory( str_work_area + System.IO.Path.DirectorySeparatorChar + s + System.IO.Path.DirectorySeparatorChar + path );
+            Directory.CreateDirectory( str_work_area + System.IO.Path.DirectorySeparatorChar + drive_name + System.IO.Path.DirectorySeparatorChar + path );
 
-            return str_work_area + System.IO.Path.DirectorySeparatorChar + s + System.IO.Path.DirectorySeparatorChar + path + System.IO.Path.DirectorySeparatorChar + filename + ".bmp";
+            return str_work_area + System.IO.Path.DirectorySeparatorChar + drive_name + System.IO.Path.DirectorySeparatorChar + path + System.IO.Path.DirectorySeparatorChar + filename + ".bmp";
         }
 
         double get_Duration( string tmp_A_Path ) {
 
             double tmp_Duration = 0;
 
-            string tmp_tmp_A_Path = tmp_A_Path.Substring( tmp_A_Path.LastIndexOf( "." ) + 1 ).ToLower();
-            if ( tmp_tmp_A_Path == "mp3" || tmp_tmp_A_Path == "m4a" || tmp_tmp_A_Path == "m4p" )
+            string ext = tmp_A_Path.Substring( tmp_A_Path.LastIndexOf( "." ) + 1 ).ToLower();
+            if ( ext == "mp3" || ext == "m4a" || ext == "m4p" )
                 return 0;
 
-            string tmp_path = tmp_A_Path;
-            string ffprobe_arg = String.Format( @"-hide_banner -show_entries format=duration ""{0}""", tmp_path );
+            string ffprobe_arg = String.Format( @"-hide_banner -show_entries format=duration ""{0}""", tmp_A_Path );
 
             Process proc = new Process();
             proc.StartInfo = new ProcessStartInfo( str_ffprobe );
@@ -146,13 +141,11 @@ namespace VALLATOR {
 
             int duration2 = (int)( get_Duration( tmp_A_Path ) / 2 );
 
-            Image new_Image = new Bitmap( 1, 1 );
+            Image new_Image;
 
-            string tmp_path = tmp_A_Path;
             string tmp_save_image = get_thumbnail_name( tmp_A_Path );
 
-            int sTime = duration2;
-            string ffmpeg_arg = String.Format( @"-ss {1} -i ""{0}"" -vframes 1 -f image2 ""{2}""", tmp_path, sTime, tmp_save_image );
+            string ffmpeg_arg = String.Format( @"-ss {1} -i ""{0}"" -vframes 1 -f image2 ""{2}""", tmp_A_Path, duration2, tmp_save_image );
 
             Process p = Process.Start( new ProcessStartInfo( str_ffmpeg, ffmpeg_arg ) { CreateNoWindow = true, UseShellExecute = false } );
             p.WaitForExit();
@@ -190,18 +183,14 @@ namespace VALLATOR {
 
             double tmp_duration = get_再生開始位置( tmp_A_Path, number );
 
-            Image new_Image = new Bitmap( 1, 1 );
+            Image new_Image;
 
-            string tmp_path = tmp_A_Path;
             string tmp_save_image = get_thumbnail_name( tmp_A_Path );
             tmp_save_image = str_work_area + System.IO.Path.DirectorySeparatorChar + number + ".jpg";
             FileInfo fi = new FileInfo( tmp_save_image );
             fi.Delete();
 
-            string str_output = tmp_save_image;
-
-            double sTime = tmp_duration;
-            string ffmpeg_arg = String.Format( @"-ss {1} -i ""{0}"" -vframes 1 -f image2 ""{2}""", tmp_path, sTime, str_output );
+            string ffmpeg_arg = String.Format( @"-ss {1} -i ""{0}"" -vframes 1 -f image2 ""{2}""", tmp_A_Path, tmp_duration, tmp_save_image );
 
             Process p = Process.Start( new ProcessStartInfo( str_ffmpeg, ffmpeg_arg ) { CreateNoWindow = true, UseShellExecute = false } );
             p.WaitForExit();
@@ -253,7 +242,7 @@ namespace VALLATOR {
                     break;
             }
 
-            return (double)duration * (double)rate;
+            return duration * rate;
         }
 
         public double get_再生開始位置割合( int number ) {

@@ -26,11 +26,9 @@ namespace VALLATOR {
                 else
                     duration2 = サムネイルの時間;
 
-                string tmp_path = a_path;
                 string str_output = str_work_area + Path.DirectorySeparatorChar + "result.bmp";
 
-                int sTime = duration2;
-                string ffmpeg_arg = String.Format( @" -ss {1} -i ""{0}"" -vframes 1 -f image2 ""{2}""", tmp_path, sTime, str_output );
+                string ffmpeg_arg = String.Format( @" -ss {1} -i ""{0}"" -vframes 1 -f image2 ""{2}""", a_path, duration2, str_output );
 
                 using ( Process p = Process.Start( new ProcessStartInfo( str_ffmpeg, ffmpeg_arg ) { CreateNoWindow = true, UseShellExecute = false } ) ) {
                     p.WaitForExit();
@@ -59,8 +57,7 @@ namespace VALLATOR {
             double tmp_Duration = 0;
 
             try {
-                string tmp_path = tmp_A_Path;
-                string ffprobe_arg = String.Format( @"-hide_banner -show_entries format=duration ""{0}""", tmp_path );
+                string ffprobe_arg = String.Format( @"-hide_banner -show_entries format=duration ""{0}""", tmp_A_Path );
 
                 Process proc = new Process();
                 proc.StartInfo = new ProcessStartInfo( str_ffprobe );
