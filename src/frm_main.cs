@@ -81,9 +81,9 @@ namespace VALLATOR
             }
         }
 
-        ToolStripTrackBar toolStripTrackBar1;
-        ToolStripTrackBar toolStripTrackBar2;
-        ToolStripTrackBar toolStripTrackBar3;
+        ToolStripTrackBar tst_音量;
+        ToolStripTrackBar tst_再生位置;
+        ToolStripTrackBar tst_再生速度;
 
 
         public frm_main()
@@ -103,30 +103,30 @@ namespace VALLATOR
             tsb_消音.Image = Image.FromFile("./icons/ico_Loud.ico");
 
             //ToolStripの初期設定
-            toolStripTrackBar1 = new ToolStripTrackBar();
-            toolStripTrackBar1.Maximum = 100;
-            toolStripTrackBar1.Value = 80;
-            toolStripTrackBar1.ValueChanged += this.toolStripTrackBar1_ValueChanged;
+            tst_音量 = new ToolStripTrackBar();
+            tst_音量.Maximum = 100;
+            tst_音量.Value = 80;
+            tst_音量.ValueChanged += this.tst_音量_ValueChanged;
 
-            toolStripTrackBar2 = new ToolStripTrackBar();
-            toolStripTrackBar2.Maximum = 100;
-            toolStripTrackBar2.Value = 0;
-            toolStripTrackBar2.ValueChanged += this.toolStripTrackBar2_ValueChanged;
+            tst_再生位置 = new ToolStripTrackBar();
+            tst_再生位置.Maximum = 100;
+            tst_再生位置.Value = 0;
+            tst_再生位置.ValueChanged += this.tst_再生位置_ValueChanged;
 
-            toolStripTrackBar3 = new ToolStripTrackBar();
-            toolStripTrackBar3.Maximum = 10;
-            toolStripTrackBar3.Value = 5;
-            toolStripTrackBar3.ValueChanged += this.toolStripTrackBar3_ValueChanged;
+            tst_再生速度 = new ToolStripTrackBar();
+            tst_再生速度.Maximum = 10;
+            tst_再生速度.Value = 5;
+            tst_再生速度.ValueChanged += this.tst_再生速度_ValueChanged;
 
             // The designer already puts eight buttons on sts_main at indices 0 to 7, so these adds
             // land at fixed indices: volume bar 8, position bar 9, time label 10, speed bar 11,
             // speed label 12. Items[10] and Items[12] elsewhere depend on this order, and adding
             // or moving any status item shifts them.
-            sts_main.Items.Add(toolStripTrackBar1);
-            sts_main.Items.Add(toolStripTrackBar2);
+            sts_main.Items.Add(tst_音量);
+            sts_main.Items.Add(tst_再生位置);
             ToolStripStatusLabel label = new ToolStripStatusLabel("0:00:00/0:00:00");
             sts_main.Items.Add(label);
-            sts_main.Items.Add(toolStripTrackBar3);
+            sts_main.Items.Add(tst_再生速度);
             ToolStripStatusLabel 再生速度1倍 = new ToolStripStatusLabel("再生速度1.0倍");
             sts_main.Items.Add(再生速度1倍);
             // ToolStripに追加。 
@@ -448,18 +448,18 @@ namespace VALLATOR
             lsv_items.View = View.LargeIcon;
         }
 
-        private void toolStripTrackBar1_ValueChanged(object sender, EventArgs e)
+        private void tst_音量_ValueChanged(object sender, EventArgs e)
         {
-            m_player.Volume = toolStripTrackBar1.Value;
+            m_player.Volume = tst_音量.Value;
         }
-        private void toolStripTrackBar2_ValueChanged(object sender, EventArgs e)
+        private void tst_再生位置_ValueChanged(object sender, EventArgs e)
         {
             // Bar value 0..100 maps to the player's 0..1 position; 37 seeks to 0.37 of the length.
-            m_player.Position = toolStripTrackBar2.Value / 100.0f;
+            m_player.Position = tst_再生位置.Value / 100.0f;
         }
-        private void toolStripTrackBar3_ValueChanged(object sender, EventArgs e)
+        private void tst_再生速度_ValueChanged(object sender, EventArgs e)
         {
-            再生速度変更(toolStripTrackBar3.Value);
+            再生速度変更(tst_再生速度.Value);
         }
         private void InitControls()
         {
@@ -497,7 +497,7 @@ namespace VALLATOR
             // Player position is a fraction from 0 to 1 and both bars run 0 to 100, so 0.375 shows
             // as 37 because the cast truncates.
             UISync.Execute(() => trb_progress.Value = (int)(e.NewPosition * 100));
-            UISync.Execute(() => toolStripTrackBar2.Value = (int)(e.NewPosition * 100));
+            UISync.Execute(() => tst_再生位置.Value = (int)(e.NewPosition * 100));
         }
 
 
@@ -859,7 +859,7 @@ namespace VALLATOR
             }
 
             // Volume is taken from the status-strip volume bar on every play, not from trb_sound.
-            m_player.Volume = toolStripTrackBar1.Value;
+            m_player.Volume = tst_音量.Value;
 
             if (画像ファイルです(a_path) == true)
             {
@@ -2499,7 +2499,7 @@ namespace VALLATOR
             tsm_on.Checked = false;
             this.TopMost = false;
         }
-        private void 選択されたファイルの再生2()
+        private void エクスプローラもどきで選択されたファイルの再生()
         {
             // Marks playback as coming from the folder browser, so Next and Previous walk
             // lsv_Folders.
@@ -2630,7 +2630,7 @@ namespace VALLATOR
 
         private void lsv_Folders_DoubleClick(object sender, EventArgs e)
         {
-            選択されたファイルの再生2();
+            エクスプローラもどきで選択されたファイルの再生();
         }
 
 

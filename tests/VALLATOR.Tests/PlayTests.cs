@@ -66,9 +66,9 @@ namespace VALLATOR.Tests
             f.Handle("tsb_一時停止_ButtonClick");
             Assert.Null(Playing());
 
-            UI.Run(() => f.Get<ToolStripTrackBar>("toolStripTrackBar1").Value = 30);
-            UI.Run(() => f.Get<ToolStripTrackBar>("toolStripTrackBar2").Value = 37);
-            UI.Run(() => f.Get<ToolStripTrackBar>("toolStripTrackBar3").Value = 7);
+            UI.Run(() => f.Get<ToolStripTrackBar>("tst_音量").Value = 30);
+            UI.Run(() => f.Get<ToolStripTrackBar>("tst_再生位置").Value = 37);
+            UI.Run(() => f.Get<ToolStripTrackBar>("tst_再生速度").Value = 7);
             Assert.Equal(30, Player.Volume);
             Assert.Equal(0.37f, Player.Position, 3);
             Assert.Equal(2.0f, Player.PlaybackRate);
