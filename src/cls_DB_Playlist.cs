@@ -8,8 +8,8 @@ namespace VALLATOR
     /// </summary>
     class cls_DB_Playlist
     {
-        private string db_folder = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData) + System.IO.Path.DirectorySeparatorChar + "VALLATOR";
-        private string db_file = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData) + System.IO.Path.DirectorySeparatorChar + "VALLATOR" + System.IO.Path.DirectorySeparatorChar + "VALLATOR" + ".db";
+        private string db_folder = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData) + System.IO.Path.DirectorySeparatorChar + db_BGV;
+        private string db_file = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData) + System.IO.Path.DirectorySeparatorChar + db_BGV + System.IO.Path.DirectorySeparatorChar + db_BGV + ".db";
         private const string db_BGV = "VALLATOR";
         private string items_table = "items_data";
         static cls_Sub_Routine Sub = new cls_Sub_Routine();

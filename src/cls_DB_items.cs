@@ -12,8 +12,8 @@ namespace VALLATOR
     /// </summary>
     class cls_DB_items
     {
-        private string db_folder = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData) + Path.DirectorySeparatorChar + "VALLATOR";
-        private string db_file = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData) + Path.DirectorySeparatorChar + "VALLATOR" + Path.DirectorySeparatorChar+"VALLATOR"+".db";
+        private string db_folder = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData) + Path.DirectorySeparatorChar + db_BGV;
+        private string db_file = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData) + Path.DirectorySeparatorChar + db_BGV + Path.DirectorySeparatorChar+db_BGV+".db";
         private const string db_BGV = "VALLATOR";
         private string items_table = "items_data";
         /// <summary>

@@ -43,10 +43,9 @@ namespace VALLATOR
             string ans = "";
             // リソースの開放
             using (Image image = Image.FromFile(a_path))
-            using (Bitmap bitmap = (Bitmap)image.Clone())
             {
                 // プロパティアイテムを精査する
-                foreach (PropertyItem propertyItem in bitmap.PropertyItems)
+                foreach (PropertyItem propertyItem in image.PropertyItems)
                 {
                     // The tag value is ASCII "yyyy:MM:dd HH:mm:ss", 19 characters before its
                     // terminator, which is why 19 bytes are read.

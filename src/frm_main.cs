@@ -35,7 +35,7 @@ namespace VALLATOR
         string g_duration = "00:00:00";
         string g_signal = "";
         string 現在のプレイリスト名 = "";
-        string str_work_area = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + Path.DirectorySeparatorChar + "VALLATOR";
+        string str_work_area = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + Path.DirectorySeparatorChar + db_BGV;
 
         IMediaPlayerFactory m_factory;
         IDiskPlayer m_player;
