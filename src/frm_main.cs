@@ -1161,8 +1161,6 @@ namespace VALLATOR
             {
                 int j = lsv_items.SelectedIndices[i - 1];
                 list_idx.Add(j);
-                cls_Basic li = (cls_Basic)lsv_items.Items[j].Tag;
-                
                 iml_items.Images.RemoveAt(j);
                 lsv_items.Items.RemoveAt(j);
             }
@@ -2553,9 +2551,6 @@ namespace VALLATOR
             li.リスト名 = new cls_Sub_Routine().get_リスト名(etv_Folders.Selected_Folder_Path);
             li.サムネイル名 = li.リスト名;
 
-            ListViewItem item = new ListViewItem();
-            item.Text = li.リスト名;
-            item.Tag = li;
             // Drags the folder path as plain text; the drop handlers' Text branch expands it into
             // files.
             etv_Folders.DoDragDrop(li.絶対パス, DragDropEffects.Copy);
