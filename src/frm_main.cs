@@ -217,9 +217,9 @@ namespace VALLATOR
         {
             // This method is async void, so callers get control back at its first await and can
             // neither await it nor catch its errors. Lines after a call to it, such as deleting
-            // result.bmp, run while thumbnails are still being made. Each run keeps its own token source and
-            // puts it in cts, so a cancel through cts reaches the most recent run, and a cancelled
-            // run stops before it adds to the list. idx is the first image key: added items get
+            // result.bmp, run while thumbnails are still being made. Each run keeps its own token
+            // source and puts it in cts, so a cancel through cts reaches the most recent run, and a
+            // cancelled run stops before it adds to the list. idx is the first image key: added items get
             // idx, idx+1 and so on as text, and each item's ImageKey must equal its key.
             CancellationTokenSource この回のcts = new CancellationTokenSource();
             cts = この回のcts;
